@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Empty component with no behaviour.
+/// </summary>
+public class align : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
