@@ -89,6 +89,11 @@ public static class Global
 		get { return PlayerPrefs.GetInt("Graphics"); }
 		set { PlayerPrefs.SetInt("Graphics", value); }
 	}
+	public static int GraphicsSet
+	{
+		get { return PlayerPrefs.GetInt("GraphicsSet"); }
+		set { PlayerPrefs.SetInt("GraphicsSet", value); }
+	}
 	public static float WaterLevel
 	{
 		get { return PlayerPrefs.GetFloat("WaterLevel"); }
