@@ -129,11 +129,12 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Runs a frame, then more while a scene load is pending or a scene just opened, so it has had its first frame.</summary>
+		/// <summary>Runs a frame and the next, whose Update sees what OnGUI did, then more while a scene load is
+		/// pending or a scene just opened, so it has had its first frame.</summary>
 		public static void Settle()
 		{
 			Frame();
-			for (int i = 0; i < 100 && !Quitting && (SceneChanged || LoadPending); i++) Frame();
+			for (int i = 0; i < 100 && !Quitting && (i == 0 || SceneChanged || LoadPending); i++) Frame();
 		}
 
 		public static void Frame()

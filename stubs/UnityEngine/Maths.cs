@@ -73,7 +73,7 @@ namespace UnityEngine
 		{
 			double d = radians * 180 / Math.PI % 360;
 			if (d < 0) d += 360;
-			return d > 359.9995 ? 0 : (float)d;
+			return d > 359.9995 ? 0 : (float)d + 0f;
 		}
 
 		static Quaternion Axis(float angle, float ax, float ay, float az)
