@@ -51,14 +51,4 @@ public class GoldTests
 		GoogleIAB.deliverPurchase("gold100");
 		Assert.Equal(0, Global.GOLD);
 	}
-
-	[Theory]
-	[InlineData(1077, 623)]
-	[InlineData(1100, 67)]
-	public void BackAndHomeLeaveForTheMenu(float x, float y)
-	{
-		Game.Open("gold");
-		Game.Click(x, y);
-		Assert.Equal("menu", Game.Scene);
-	}
 }

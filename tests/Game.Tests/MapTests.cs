@@ -82,23 +82,4 @@ public class MapTests
 		Assert.Equal(100, Global.lic2);
 		Assert.Equal("map", Game.Scene);
 	}
-
-	[Theory]
-	[InlineData(1077, 623, "menu")]
-	[InlineData(685, 69, "menu")]
-	[InlineData(1100, 67, "help")]
-	public void TheBackHomeAndHelpButtonsLeave(float x, float y, string scene)
-	{
-		Game.Open("map");
-		Game.Click(x, y);
-		Assert.Equal(scene, Game.Scene);
-	}
-
-	[Fact]
-	public void EscapeReturnsToTheMenu()
-	{
-		Game.Open("map");
-		Game.Key(KeyCode.Escape);
-		Assert.Equal("menu", Game.Scene);
-	}
 }

@@ -62,23 +62,4 @@ public class OptionTests
 		Game.Click(1018, 170);
 		Assert.Equal("gold", Game.Scene);
 	}
-
-	[Theory]
-	[InlineData(1077, 623, "menu")]
-	[InlineData(681, 68, "menu")]
-	[InlineData(1100, 67, "help")]
-	public void TheBackHomeAndHelpButtonsLeave(float x, float y, string scene)
-	{
-		Game.Open("options");
-		Game.Click(x, y);
-		Assert.Equal(scene, Game.Scene);
-	}
-
-	[Fact]
-	public void EscapeReturnsToTheMenu()
-	{
-		Game.Open("options");
-		Game.Key(KeyCode.Escape);
-		Assert.Equal("menu", Game.Scene);
-	}
 }

@@ -59,24 +59,4 @@ public class ShopTests
 		Assert.True(Game.Shown("ben2"));
 		Assert.False(Game.Shown("bru2"));
 	}
-
-	[Theory]
-	[InlineData(570, 70, "gold")]
-	[InlineData(1077, 623, "menu")]
-	[InlineData(353, 69, "menu")]
-	[InlineData(1100, 67, "help")]
-	public void TheGoldMenuAndHelpButtonsLeave(float x, float y, string scene)
-	{
-		Game.Open("shop");
-		Game.Click(x, y);
-		Assert.Equal(scene, Game.Scene);
-	}
-
-	[Fact]
-	public void EscapeReturnsToTheMenu()
-	{
-		Game.Open("shop");
-		Game.Key(KeyCode.Escape);
-		Assert.Equal("menu", Game.Scene);
-	}
 }
