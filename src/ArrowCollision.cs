@@ -16,5 +16,11 @@ public class ArrowCollision : MonoBehaviour
 		{
 			Global.ArrTerCol=true;	
 		}
+		if (col.gameObject.tag=="Enemy" && Global.KilledEnemy=="")
+		{
+			Global.KilledEnemy=col.gameObject.name;
+			Global.isEnemyCol=true;
+			Global.KillTime=Time.time;
+		}
 	}
 }

@@ -37,6 +37,21 @@ static class Game
 		Engine.Settle();
 	}
 
+	/// <summary>Builds a diving level with water_bottom at the given height, then runs its first frame.</summary>
+	public static GameObject Level(float water, string level = "1green")
+	{
+		Engine.LoadScene(level);
+		GameObject.Find("water_bottom").transform.position = new Vector3(0, water, 0);
+		Engine.Frame();
+		return GameObject.Find("diver");
+	}
+
+	public static void Hold(KeyCode key, int frames)
+	{
+		Engine.Hold(key, frames);
+		for (int i = 0; i < frames; i++) Engine.Frame();
+	}
+
 	public static string Scene { get { return Application.loadedLevelName; } }
 	public static bool Printed(string line) { return Engine.Lines.Contains(line); }
 	public static bool Shown(string name) { return Engine.Show().Contains("shown " + name); }
