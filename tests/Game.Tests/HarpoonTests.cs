@@ -47,10 +47,7 @@ public class HarpoonTests
 	public void TheArrowComesBackWhenItHitsTheGround()
 	{
 		Game.Level(10);
-		var ground = GameObject.Find("ground2");
-		ground.transform.position = new Vector3(0, 0, 30);
-		ground.transform.localScale = new Vector3(20, 20, 2);
-		ground.GetComponent<Collider>().isTrigger = true;
+		Game.Box("ground2", new Vector3(0, 0, 30), new Vector3(20, 20, 2));
 		Engine.Press(KeyCode.Z);
 		Assert.InRange(Flight(30), 28, 31);
 		Assert.Equal(0, Arrow.position.z, 1);
