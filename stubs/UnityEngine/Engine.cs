@@ -119,14 +119,16 @@ namespace UnityEngine
 			for (int i = (int)Math.Round(seconds / FrameTime); i > 0; i--) Frame();
 		}
 
-		/// <summary>Runs the public method of that name on the scene's scripts, as a uGUI button's On Click does.</summary>
-		public static void Call(string method)
+		/// <summary>Runs the public method of that name on the scene's scripts, as a uGUI button's On Click does; returns how many ran it.</summary>
+		public static int Call(string method)
 		{
+			int called = 0;
 			foreach (var script in Live().SelectMany(Scripts).ToList())
 			{
 				var m = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);
-				if (m != null && IsLive(script)) Invoke(script, m, null);
+				if (m != null && IsLive(script)) { Invoke(script, m, null); called++; }
 			}
+			return called;
 		}
 
 		/// <summary>Runs a frame and the next, whose Update sees what OnGUI did, then more while a scene load is

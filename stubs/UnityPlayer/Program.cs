@@ -39,7 +39,10 @@ public static class Program
 			case "key": Engine.Press(Key(word[1])); Engine.Settle(); break;
 			case "hold": Frames(() => Engine.Hold(Key(word[1]), (int)Number(word[2])), (int)Number(word[2])); break;
 			case "wait": Engine.Run(Number(word[1])); break;
-			case "call": Engine.Call(word[1]); Engine.Settle(); break;
+			case "call":
+				if (Engine.Call(word[1]) == 0) Console.WriteLine("no script of the scene has a public " + word[1]);
+				Engine.Settle();
+				break;
 			case "show": foreach (var l in Engine.Show()) Console.WriteLine(l); break;
 			default: Console.WriteLine(Help); break;
 		}
