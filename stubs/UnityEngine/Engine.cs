@@ -54,6 +54,7 @@ namespace UnityEngine
 			pendingAsync = null;
 			click = null;
 			holds.Clear();
+			Input.pressed.Clear();
 			fingers.Clear();
 			Input.acceleration = Vector3.zero;
 			Time.time = 0;
