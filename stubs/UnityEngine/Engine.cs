@@ -187,11 +187,12 @@ namespace UnityEngine
 			SceneChanged = true;
 		}
 
-		internal static IEnumerable<GameObject> Live() { return objects.Where(o => o.active && !o.destroyed).ToList(); }
+		/// <summary>The active objects, read lazily: callers that run scripts while iterating take a copy first.</summary>
+		internal static IEnumerable<GameObject> Live() { return objects.Where(o => o.active && !o.destroyed); }
 		internal static IEnumerable<MonoBehaviour> Scripts(GameObject go) { return go.components.OfType<MonoBehaviour>().ToList(); }
 		internal static bool IsLive(MonoBehaviour s) { return !s.destroyed && s.enabled && !s.gameObject.destroyed && s.gameObject.active; }
 
-		internal static IEnumerable<Collider> Colliders()
+		internal static List<Collider> Colliders()
 		{
 			return Live().SelectMany(go => go.components.OfType<Collider>()).Where(c => !c.destroyed).ToList();
 		}
@@ -274,14 +275,14 @@ namespace UnityEngine
 		/// <summary>Pairs of overlapping boxes get OnTrigger (either is a trigger) or OnCollision Enter, Stay and Exit.</summary>
 		static void Collide()
 		{
-			var boxes = Colliders().ToList();
+			var boxes = Colliders().Select(c => (collider: c, min: c.Min, max: c.Max)).ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
 				{
-					Collider a = boxes[i], b = boxes[j];
+					var (a, amin, amax) = boxes[i];
+					var (b, bmin, bmax) = boxes[j];
 					if (a.gameObject == b.gameObject) continue;
-					Vector3 amin = a.Min, amax = a.Max, bmin = b.Min, bmax = b.Max;
 					if (amin.x < bmax.x && bmin.x < amax.x && amin.y < bmax.y && bmin.y < amax.y && amin.z < bmax.z && bmin.z < amax.z)
 						now.Add((a, b));
 				}

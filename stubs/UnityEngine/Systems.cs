@@ -143,9 +143,10 @@ namespace UnityEngine
 			foreach (var box in Engine.Colliders())
 			{
 				float near = 0, far = float.PositiveInfinity;
-				if (!Slab(ray.origin.x, ray.direction.x, box.Min.x, box.Max.x, ref near, ref far)
-					|| !Slab(ray.origin.y, ray.direction.y, box.Min.y, box.Max.y, ref near, ref far)
-					|| !Slab(ray.origin.z, ray.direction.z, box.Min.z, box.Max.z, ref near, ref far)
+				Vector3 min = box.Min, max = box.Max;
+				if (!Slab(ray.origin.x, ray.direction.x, min.x, max.x, ref near, ref far)
+					|| !Slab(ray.origin.y, ray.direction.y, min.y, max.y, ref near, ref far)
+					|| !Slab(ray.origin.z, ray.direction.z, min.z, max.z, ref near, ref far)
 					|| near <= 0 || near > best) continue;
 				best = near;
 				hitInfo = new RaycastHit { collider = box, distance = near, point = ray.GetPoint(near) };
