@@ -247,8 +247,10 @@ namespace UnityEngine
 				if (!(c is Transform) && !c.destroyed) c.CopyTo(copy);
 			foreach (var child in original.transform.children)
 			{
-				var offset = child.position - original.transform.position;
-				Clone(child.gameObject, position + offset, child.rotation).transform.parent = copy.transform;
+				var part = Clone(child.gameObject, child.position, child.rotation).transform;
+				part.parent = copy.transform;
+				part.localPosition = child.localPosition;
+				part.localRotation = child.localRotation;
 			}
 			return copy;
 		}

@@ -199,26 +199,43 @@ namespace UnityEngine
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform parentTransform;
+		/// <summary>Place and turn relative to the parent, so a child follows its parent as in Unity.</summary>
+		internal Vector3 localPosition;
+		internal Quaternion localRotation = Quaternion.identity;
 
-		public Vector3 position;
-		public Quaternion rotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
+		public Vector3 position
+		{
+			get { return parentTransform is null ? localPosition : parentTransform.position + parentTransform.rotation * localPosition; }
+			set { localPosition = parentTransform is null ? value : Quaternion.Inverse(parentTransform.rotation) * (value - parentTransform.position); }
+		}
+
+		public Quaternion rotation
+		{
+			get { return parentTransform is null ? localRotation : parentTransform.rotation * localRotation; }
+			set { localRotation = parentTransform is null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
+		}
+
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		/// <summary>Children don't follow their parent here, so local angles are the world ones.</summary>
-		public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public int childCount { get { return children.Count; } }
 
+		/// <summary>Setting the parent keeps the world place and turn, as in Unity.</summary>
 		public Transform parent
 		{
 			get { return parentTransform; }
 			set
 			{
+				Vector3 place = position;
+				Quaternion turn = rotation;
 				if (parentTransform is not null) parentTransform.children.Remove(this);
 				parentTransform = value;
 				if (value is not null) value.children.Add(this);
+				position = place;
+				rotation = turn;
 			}
 		}
 

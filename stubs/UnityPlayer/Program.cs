@@ -43,7 +43,7 @@ public static class Program
 				if (Engine.Call(word[1]) == 0) Console.WriteLine("no script of the scene has a public " + word[1]);
 				Engine.Settle();
 				break;
-			case "show": foreach (var l in Engine.Show()) Console.WriteLine(l); break;
+			case "show": foreach (var l in Scenes.Show()) Console.WriteLine(l); break;
 			default: Console.WriteLine(Help); break;
 		}
 	}

@@ -1,6 +1,7 @@
 // The host's scene table: which scripts each scene holds. Scenes are not written, so every other
 // object a script looks up is made as a blank placeholder when first looked up.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 public static class Scenes
@@ -22,7 +23,9 @@ public static class Scenes
 			case "language": Put("language", typeof(language)); break;
 			case "menu":
 				Put("menu", typeof(menu));
-				Put("btn_wnd", typeof(btn_wnd));
+				var windows = Put("btn_wnd", typeof(btn_wnd)).GetComponent<btn_wnd>();
+				foreach (var window in new[] { windows.help, windows.wndLang, windows.wndCong1, windows.wndCong2, windows.wndSorry })
+					window.tag = "wnd";
 				Put("AdmobUIManagerNEW", typeof(AdmobUIManagerNEW));
 				break;
 			case "map": Put("map", typeof(map)); break;
@@ -41,9 +44,41 @@ public static class Scenes
 				arrow.GetComponent<Collider>().isTrigger = true;
 				Put("fps", typeof(HUDFPS));
 				Put("Okunp", typeof(move)).tag = "enemy_par";
+				var camera = Child("Main Camera", diver, Vector3.zero);
+				Child("harpoon1", Child("har", camera, new Vector3(0, -0.5f, 1.5f)), Vector3.zero);
+				Put("water_bottom");
+				var ground = Put("ground2");
+				ground.transform.position = new Vector3(0, -55, 0);
+				ground.transform.localScale = new Vector3(5000, 10, 5000);
+				ground.GetComponent<Collider>().isTrigger = true;
 				if (scene == "1green") Put("btn_wnd", typeof(btn_wnd));
 				break;
 		}
+	}
+
+	/// <summary>What the host's show command prints: the engine's screen, and in a level the diver, the arrow,
+	/// the breath bar while it is drawn and each fish copy, as the screen would show them.</summary>
+	public static List<string> Show()
+	{
+		var lines = Engine.Show();
+		if (Array.IndexOf(Levels, Application.loadedLevelName) < 0) return lines;
+		foreach (var name in new[] { "diver", "arrow" })
+		{
+			var t = GameObject.Find(name).transform;
+			lines.Add(name + " " + t.position + " angles " + t.eulerAngles);
+		}
+		foreach (var bar in Engine.Bars) lines.Add("breath " + Math.Round(bar) + "%");
+		foreach (var fish in GameObject.FindGameObjectsWithTag("Enemy")) lines.Add("fish " + fish.name + " " + fish.transform.position);
+		return lines;
+	}
+
+	/// <summary>An object that follows its parent, at that place relative to it.</summary>
+	static GameObject Child(string name, GameObject parent, Vector3 place)
+	{
+		var go = Put(name);
+		go.transform.parent = parent.transform;
+		go.transform.position = parent.transform.position + place;
+		return go;
 	}
 
 	static GameObject Put(string name, params Type[] scripts)

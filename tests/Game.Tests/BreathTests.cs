@@ -12,7 +12,7 @@ public class BreathTests
 	{
 		Game.Level(10);
 		Engine.Run(1);
-		Assert.Equal(98.3f, Assert.Single(Engine.Bars), 1);
+		Assert.Contains("breath 98%", Scenes.Show());
 		Engine.Run(52.2f);
 		Assert.True(Shown("death1"));
 		Engine.Run(1);
@@ -35,6 +35,7 @@ public class BreathTests
 		Engine.Run(60.2f);
 		Assert.True(Global.isDead);
 		Assert.True(Shown("drowned"));
+		Assert.DoesNotContain(Scenes.Show(), l => l.StartsWith("breath"));
 		Assert.Equal(120, Global.MONEY);
 		Assert.Equal(0, Global.PGun + Global.Fins);
 		Assert.Equal(100, Global.lic2);

@@ -5,13 +5,12 @@ public class CatchTests
 {
 	public CatchTests() { Game.Reset(); Global.LANGUAGE = 1; Global.MONEY = 10; }
 
-	/// <summary>A level with a copy of the fish template 20 ahead of the diver, at its depth.</summary>
+	/// <summary>A level with a copy of the fish template 20 ahead of the gun of a diver 40 under water.</summary>
 	static GameObject Fish()
 	{
-		Game.Level(10);
-		GameObject.Find("har").transform.position = new Vector3(0, -2, 0);
+		Game.Level(10).transform.position = new Vector3(0, -30, 0);
 		Engine.Frame();
-		var fish = (GameObject)Object.Instantiate(GameObject.Find("Okunp"), new Vector3(0, -2, 20), Quaternion.identity);
+		var fish = (GameObject)Object.Instantiate(GameObject.Find("Okunp"), GameObject.Find("har").transform.position + new Vector3(0, 0, 20), Quaternion.identity);
 		fish.tag = "Enemy";
 		fish.transform.localScale = new Vector3(4, 4, 4);
 		fish.GetComponent<move>().fishcost = 25;
@@ -27,6 +26,7 @@ public class CatchTests
 		Assert.Equal("Okunp(Clone)", Global.KilledEnemy);
 		Assert.True(Global.isEnemyCol);
 		Vector3 speared = fish.transform.position;
+		Game.Hold(KeyCode.F, 3);
 		Game.Hold(KeyCode.W, 60);
 		Assert.Equal(speared, fish.transform.position);
 		Assert.Equal(35, Global.MONEY);

@@ -10,7 +10,6 @@ public class FishTests
 	{
 		Engine.LoadScene("1green");
 		Game.Box("ground2", new Vector3(0, -101, 0), new Vector3(4000, 2, 4000));
-		GameObject.Find("water_bottom").transform.position = Vector3.zero;
 		var fish = GameObject.Find("Okunp");
 		fish.transform.position = position;
 		Engine.Frame();

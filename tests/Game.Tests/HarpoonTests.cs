@@ -6,6 +6,7 @@ public class HarpoonTests
 	public HarpoonTests() { Game.Reset(); }
 
 	static Transform Arrow { get { return GameObject.Find("arrow").transform; } }
+	static Vector3 Gun { get { return GameObject.Find("har").transform.position; } }
 
 	/// <summary>The farthest the arrow gets from the diver while the frames run.</summary>
 	static float Flight(int frames)
@@ -24,9 +25,9 @@ public class HarpoonTests
 	{
 		Game.Level(10);
 		Game.Hold(KeyCode.Z, 1);
-		Assert.Equal(3, Arrow.position.z, 1);
+		Assert.Equal(Gun.z + 3, Arrow.position.z, 1);
 		Game.Hold(KeyCode.Z, 4);
-		Assert.Equal(15, Arrow.position.z, 1);
+		Assert.Equal(Gun.z + 15, Arrow.position.z, 1);
 		Assert.Single(Engine.Lines, "play snd_shoot");
 	}
 
@@ -40,17 +41,31 @@ public class HarpoonTests
 		Game.Level(10);
 		Engine.Press(KeyCode.Z);
 		Assert.InRange(Flight(120), range - 3, range);
-		Assert.Equal(0, Arrow.position.z, 1);
+		Assert.Equal(Gun.z, Arrow.position.z, 3);
 	}
 
 	[Fact]
-	public void TheArrowComesBackWhenItHitsTheGround()
+	public void TheArrowFliesWhereTheDiverTurnsAndPitchesAndComesBackFromTheFloor()
 	{
 		Game.Level(10);
-		Game.Box("ground2", new Vector3(0, 0, 30), new Vector3(20, 20, 2));
+		Game.Hold(KeyCode.D, 90);
+		var screen = Scenes.Show();
+		Assert.Contains("diver (0.0, -2.0, 0.0) angles (0.0, 90.0, 0.0)", screen);
+		Assert.Contains("arrow (1.5, -2.5, 0.0) angles (88.0, 270.0, 180.0)", screen);
+		Game.Hold(KeyCode.Z, 10);
+		Assert.InRange(Arrow.position.x - Gun.x, 29.5f, 30);
+		Assert.Equal(Gun.z, Arrow.position.z, 3);
+		Engine.Run(3);
+		Game.Hold(KeyCode.F, 30);
 		Engine.Press(KeyCode.Z);
-		Assert.InRange(Flight(30), 28, 31);
-		Assert.Equal(0, Arrow.position.z, 1);
+		float deepest = 0;
+		for (int i = 0; i < 60; i++)
+		{
+			Engine.Frame();
+			deepest = System.Math.Min(deepest, Arrow.position.y);
+		}
+		Assert.InRange(deepest, -53, -49.5f);
+		Assert.Equal(Gun, Arrow.position);
 		Assert.False(Global.ArrTerCol);
 	}
 
@@ -61,18 +76,20 @@ public class HarpoonTests
 		GameObject.Find("harpoon1").transform.eulerAngles = new Vector3(348, 0, 0);
 		Engine.Frame();
 		Engine.Press(KeyCode.Z);
-		Assert.InRange(Flight(10), 0.5f, 7);
-		Assert.Equal(0, Arrow.position.z, 1);
+		Assert.InRange(Flight(10), Gun.z + 3, Gun.z + 25);
+		Assert.Equal(Gun.z, Arrow.position.z, 3);
 	}
 
 	[Fact]
-	public void ATouchInTheFireZoneFiresTowardsIt()
+	public void ATouchInTheFireZoneFiresThroughTheCameraThatFollowsTheDiver()
 	{
 		Game.Level(10);
+		Game.Hold(KeyCode.D, 90);
 		Engine.Touch(600, 300, 1);
-		Engine.Frame();
+		Engine.Run(0.1f);
 		Assert.True(Game.Printed("play snd_shoot"));
 		Assert.True(GameObject.Find("leska").renderer.enabled);
-		Assert.True(Arrow.position.z > 2);
+		Assert.InRange(Arrow.position.x - Gun.x, 10, 15);
+		Assert.InRange(Arrow.position.z - Gun.z, -1.5f, 1.5f);
 	}
 }

@@ -58,18 +58,16 @@ public class MenuWindowTests
 	}
 
 	[Fact]
-	public void HelpShowsTheLanguageSpriteAndOkClosesTheOpenWindows()
+	public void HelpShowsTheLanguageSpriteAndOkClosesThePopUps()
 	{
 		Global.LANGUAGE = 2;
 		Game.Open("menu");
 		Call("btnHelp");
 		Assert.True(Windows.help.activeSelf);
 		Assert.Equal("help_eng", Windows.help.GetComponent<Image>().sprite.name);
-		Windows.wndMenu.tag = "wnd";
-		Windows.wndSorry.tag = "wnd";
 		Call("btnOk");
-		Assert.False(Windows.wndMenu.activeSelf);
-		Assert.True(Windows.help.activeSelf);
+		Assert.DoesNotContain("window help", Scenes.Show());
+		Assert.True(Windows.wndMenu.activeSelf);
 	}
 
 	[Fact]

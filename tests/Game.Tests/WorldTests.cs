@@ -6,12 +6,12 @@ public class WorldTests
 {
 	public WorldTests() { Game.Reset(); Global.LANGUAGE = 1; }
 
-	/// <summary>A level whose ground2 box has its top at the given height, under water at 0.</summary>
-	static GameObject Level(int graphics, float ground, string level = "1green")
+	/// <summary>A level with the table's floor 50 under the water at 0, or a ground2 box whose top is at the given height.</summary>
+	static GameObject Level(int graphics, float ground = -50, string level = "1green")
 	{
 		Global.Graphics = graphics;
 		Engine.LoadScene(level);
-		Game.Box("ground2", new Vector3(0, ground - 1, 0), new Vector3(4000, 2, 4000));
+		if (ground != -50) Game.Box("ground2", new Vector3(0, ground - 1, 0), new Vector3(4000, 2, 4000));
 		Engine.Frame();
 		return GameObject.Find("diver");
 	}
@@ -21,13 +21,14 @@ public class WorldTests
 	[Fact]
 	public void TheWindowFillsWithFishAndDecorOnTheGround()
 	{
-		Level(2, -49);
+		Level(2);
 		var fish = Tagged("Enemy");
 		var decor = Tagged("decor");
 		Assert.InRange(fish.Length, 1, 30);
 		Assert.InRange(decor.Length, 5, 250);
-		Assert.All(fish, f => Assert.InRange(f.transform.position.y, -49, -24.5f));
-		Assert.All(decor, d => Assert.Equal(-49, d.transform.position.y, 3));
+		Assert.All(fish, f => Assert.InRange(f.transform.position.y, -50, -25));
+		Assert.All(decor, d => Assert.Equal(-50, d.transform.position.y, 3));
+		Assert.Equal(fish.Length, Scenes.Show().Count(l => l.StartsWith("fish Okunp")));
 		Assert.All(fish.Concat(decor), o => Assert.InRange(o.transform.position.x, -700, 720));
 		Assert.All(fish, f => Assert.StartsWith("Okunp", f.name));
 	}
@@ -39,7 +40,7 @@ public class WorldTests
 	[InlineData(1, "1dblue", "C07B1 C07m C07s", "F01")]
 	public void TheLevelsOwnDecorJoinsByGraphicsLevel(int graphics, string level, string joined, string left)
 	{
-		Level(graphics, -49, level);
+		Level(graphics, level: level);
 		var templates = Tagged("dec_par").Select(o => o.name).OrderBy(n => n);
 		Assert.Equal(joined.Split(' ', System.StringSplitOptions.RemoveEmptyEntries).OrderBy(n => n), templates);
 		if (left != "") Assert.Equal("Untagged", GameObject.Find(left).tag);
@@ -58,7 +59,7 @@ public class WorldTests
 	[Fact]
 	public void PassingAFifthOfTheWindowFillsTheNewStripAndMovesTheWorldBack()
 	{
-		var diver = Level(2, -49);
+		var diver = Level(2);
 		Engine.Run(1.5f);
 		var old = Tagged("decor").ToDictionary(d => d, d => d.transform.position.x);
 		diver.transform.position = new Vector3(150, -20, 0);
@@ -74,7 +75,7 @@ public class WorldTests
 	[Fact]
 	public void DecorHidesNearTheSurface()
 	{
-		var diver = Level(2, -49);
+		var diver = Level(2);
 		Engine.Frame();
 		Assert.All(Tagged("decor"), d => Assert.False(d.renderer.enabled));
 		diver.transform.position = new Vector3(0, -20, 0);
