@@ -334,7 +334,7 @@ namespace UnityEngine
 			Print(line);
 		}
 
-		/// <summary>What the host's show command prints: the scene, its texts, shown overlays, open windows and PlayerPrefs.</summary>
+		/// <summary>The engine's part of the host's show command: the scene, its texts, shown overlays, open windows and PlayerPrefs.</summary>
 		public static List<string> Show()
 		{
 			var lines = new List<string> { "scene " + Application.loadedLevelName };
