@@ -47,10 +47,7 @@ public static class Scenes
 				var camera = Child("Main Camera", diver, Vector3.zero);
 				Child("harpoon1", Child("har", camera, new Vector3(0, -0.5f, 1.5f)), Vector3.zero);
 				Put("water_bottom");
-				var ground = Put("ground2");
-				ground.transform.position = new Vector3(0, -55, 0);
-				ground.transform.localScale = new Vector3(5000, 10, 5000);
-				ground.GetComponent<Collider>().isTrigger = true;
+				Box("ground2", new Vector3(0, -55, 0), new Vector3(5000, 10, 5000));
 				if (scene == "1green") Put("btn_wnd", typeof(btn_wnd));
 				break;
 		}
@@ -70,6 +67,16 @@ public static class Scenes
 		foreach (var bar in Engine.Bars) lines.Add("breath " + Math.Round(bar) + "%");
 		foreach (var fish in GameObject.FindGameObjectsWithTag("Enemy")) lines.Add("fish " + fish.name + " " + fish.transform.position);
 		return lines;
+	}
+
+	/// <summary>Makes the named object a trigger box of that centre and size, as the level's ground2 is.</summary>
+	public static GameObject Box(string name, Vector3 centre, Vector3 size)
+	{
+		var box = GameObject.Find(name);
+		box.transform.position = centre;
+		box.transform.localScale = size;
+		box.GetComponent<Collider>().isTrigger = true;
+		return box;
 	}
 
 	/// <summary>An object that follows its parent, at that place relative to it.</summary>

@@ -9,7 +9,7 @@ public class FishTests
 	static move Fish(Vector3 position)
 	{
 		Engine.LoadScene("1green");
-		Game.Box("ground2", new Vector3(0, -101, 0), new Vector3(4000, 2, 4000));
+		Scenes.Box("ground2", new Vector3(0, -101, 0), new Vector3(4000, 2, 4000));
 		var fish = GameObject.Find("Okunp");
 		fish.transform.position = position;
 		Engine.Frame();

@@ -46,16 +46,6 @@ static class Game
 		return GameObject.Find("diver");
 	}
 
-	/// <summary>Makes the named object a trigger box of that centre and size, as the level's ground2 is.</summary>
-	public static GameObject Box(string name, Vector3 centre, Vector3 size)
-	{
-		var box = GameObject.Find(name);
-		box.transform.position = centre;
-		box.transform.localScale = size;
-		box.GetComponent<Collider>().isTrigger = true;
-		return box;
-	}
-
 	public static void Hold(KeyCode key, int frames)
 	{
 		Engine.Hold(key, frames);

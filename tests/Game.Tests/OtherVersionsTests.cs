@@ -65,7 +65,7 @@ public class OtherVersionsTests
 		Tagged("water_bottom", "Untagged", 0, 2000);
 		Tagged("water_top", "Untagged", 0, 2002);
 		foreach (var name in new[] { "Plane", "Plane2", "Plane3", "Plane4", "Plane5", "Plane6", "Plane7", "Plane8", "Plane9" })
-			Game.Box(name, new Vector3(0, -10, 0), new Vector3(300, 2, 300)).tag = "plane1";
+			Scenes.Box(name, new Vector3(0, -10, 0), new Vector3(300, 2, 300)).tag = "plane1";
 		Engine.AddResource("Prefabs_help/Env", Tagged("Rock", "dec_par"));
 		Engine.AddResource("Prefabs_help/Enemy", Tagged("Perch", "enemy_par"));
 		Engine.AddResource("Prefabs_help/Enemy", Tagged("Pike", "enemy_par"));

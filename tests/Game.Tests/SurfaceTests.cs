@@ -31,7 +31,7 @@ public class SurfaceTests
 	public void OnLandTheDiverStaysAboveTheGroundTheRayFinds()
 	{
 		var diver = Game.Level(0);
-		Game.Box("ground2", new Vector3(0, 0.52f, 0), new Vector3(400, 2, 400));
+		Scenes.Box("ground2", new Vector3(0, 0.52f, 0), new Vector3(400, 2, 400));
 		Game.Hold(KeyCode.W, 20);
 		Assert.True(Global.isTerCol);
 		Assert.Equal(1.52f + 1.82f, diver.transform.position.y, 3);

@@ -11,7 +11,7 @@ public class WorldTests
 	{
 		Global.Graphics = graphics;
 		Engine.LoadScene(level);
-		if (ground != -50) Game.Box("ground2", new Vector3(0, ground - 1, 0), new Vector3(4000, 2, 4000));
+		if (ground != -50) Scenes.Box("ground2", new Vector3(0, ground - 1, 0), new Vector3(4000, 2, 4000));
 		Engine.Frame();
 		return GameObject.Find("diver");
 	}
