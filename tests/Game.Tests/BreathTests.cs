@@ -12,6 +12,7 @@ public class BreathTests
 	{
 		Game.Level(10);
 		Engine.Run(1);
+		Assert.Equal(98.3f, Assert.Single(Engine.Bars), 1);
 		Assert.Contains("breath 98%", Scenes.Show());
 		Engine.Run(52.2f);
 		Assert.True(Shown("death1"));
