@@ -32,9 +32,16 @@ public class EnemyMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The tagged set is re-queried every frame, but the per-index arrays keep the Start
-        // length. If enemies are added after Start, indexing past that length throws.
+        // The tagged set is re-queried every frame, and the per-index arrays grow with it when
+        // enemies are added after Start.
         Monster = GameObject.FindGameObjectsWithTag("Enemy");
+        if (Monster.Length > LastPosition.Length)
+        {
+            Array.Resize(ref LastPosition, Monster.Length);
+            Array.Resize(ref turnTime, Monster.Length);
+            Array.Resize(ref isTurning, Monster.Length);
+            Array.Resize(ref isMonsterRun, Monster.Length);
+        }
 
         IsPlayerNear();//플레이어가 가까이 다가오는것을 판단
         for (int i = 0; i < Monster.Length; i++)

@@ -246,12 +246,12 @@ public class GameSpace : MonoBehaviour {
 						quatern.eulerAngles = new Vector3(obj.transform.eulerAngles.x,Random.Range(0,360),obj.transform.eulerAngles.z);
 		
 						
-						// When moving, the jitter sign follows the direction of travel; dividing
-						// by dx or dz needs them to be nonzero, and only dz is checked here.
+						// When moving, the jitter sign follows the direction of travel; only dz is
+						// checked here, so a zero dx counts as positive.
 						if (dz==0) 
 						{Item = Instantiate (obj, new Vector3(xx+ Random.Range(0.1f* dxx,dxx*0.9f), inty, zz+Random.Range(0.1f *dxx, dxx*0.9f)), quatern) as GameObject;}
 						else
-							{Item = Instantiate (obj, new Vector3(xx+ Random.Range(0.1f* dxx,dxx*0.9f)*Mathf.Abs(dx)/dx, inty, zz+Random.Range(0.1f *dxx, dxx*0.9f)*Mathf.Abs(dz)/dz), quatern) as GameObject;
+							{Item = Instantiate (obj, new Vector3(xx+ Random.Range(0.1f* dxx,dxx*0.9f)*Mathf.Sign(dx), inty, zz+Random.Range(0.1f *dxx, dxx*0.9f)*Mathf.Abs(dz)/dz), quatern) as GameObject;
 						
 						}
 						sz = Random.Range(minscale, maxscale);
@@ -313,7 +313,7 @@ public class GameSpace : MonoBehaviour {
 						if (dx==0) 
 						{Item = Instantiate (obj, new Vector3(xx+ Random.Range(0.1f* dxx,dxx*0.9f), inty, zz+Random.Range(0.1f *dxx, dxx*0.9f)), quatern) as GameObject;}
 						else
-						{Item = Instantiate (obj, new Vector3(xx+ Random.Range(0.1f* dxx,dxx*0.9f)*Mathf.Abs(dx)/dx, inty, zz+Random.Range(0.1f *dxx, dxx*0.9f)*Mathf.Abs(dz)/dz), quatern) as GameObject;
+						{Item = Instantiate (obj, new Vector3(xx+ Random.Range(0.1f* dxx,dxx*0.9f)*Mathf.Abs(dx)/dx, inty, zz+Random.Range(0.1f *dxx, dxx*0.9f)*Mathf.Sign(dz)), quatern) as GameObject;
 							
 						}
 						sz = Random.Range(minscale, maxscale);

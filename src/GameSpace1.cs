@@ -131,7 +131,7 @@ public class GameSpace1 : MonoBehaviour {
 						if (dz==0)
 							clone = Instantiate(obj,new Vector3(m + Random.Range (0.1f*dxx, dxx*0.9f), inty, n + Random.Range (0.1f*dxx, dxx*0.9f)), rot) as GameObject;
 						else
-							clone = Instantiate(obj,new Vector3(m+ Random.Range (0.1f*dxx, dxx*0.9f)*Mathf.Abs(dx)/dx, inty, n + Random.Range (0.1f*dxx, dxx*0.9f)*Mathf.Abs(dz)/dz), rot) as GameObject;
+							clone = Instantiate(obj,new Vector3(m+ Random.Range (0.1f*dxx, dxx*0.9f)*Mathf.Sign(dx), inty, n + Random.Range (0.1f*dxx, dxx*0.9f)*Mathf.Abs(dz)/dz), rot) as GameObject;
 						dscale = Random.Range (minscale,maxscale);
 						clone.transform.localScale += new Vector3(dscale,dscale,dscale);
 						// Every clone, fish included, is set on the terrain height at its x,z,
@@ -168,7 +168,7 @@ public class GameSpace1 : MonoBehaviour {
 						if (dx==0)
 							clone = Instantiate(obj,new Vector3(n + Random.Range (0.1f*dxx, dxx*0.9f), inty, m + Random.Range (0.1f*dxx, dxx*0.9f)), rot) as GameObject;
 						else
-							clone = Instantiate(obj,new Vector3(n + Random.Range (0.1f*dxx, dxx*0.9f)*Mathf.Abs(dx)/dx, inty, m + Random.Range (0.1f*dxx, dxx*0.9f)*Mathf.Abs(dz)/dz), rot) as GameObject;
+							clone = Instantiate(obj,new Vector3(n + Random.Range (0.1f*dxx, dxx*0.9f)*Mathf.Abs(dx)/dx, inty, m + Random.Range (0.1f*dxx, dxx*0.9f)*Mathf.Sign(dz)), rot) as GameObject;
 						dscale = Random.Range (minscale,maxscale);
 						clone.transform.localScale += new Vector3(dscale,dscale,dscale);
 						clone.transform.position = new Vector3 (clone.transform.position.x, Terrain.activeTerrain.SampleHeight (clone.transform.position), clone.transform.position.z);

@@ -289,7 +289,7 @@ public class GameSpace2 : MonoBehaviour
 							// While moving, the random offset is flipped by the sign of dx and dz
 							// so copies fall on the side the diver is heading to; dz == 0 takes
 							// the unsigned branch to avoid dividing by zero.
-							stone = Instantiate (obj,new Vector3 (i+Random.Range(0.1f*dxx,dxx*0.9f)*Mathf.Abs(dx)/dx, inty, j+Random.Range(0.1f*dxx,dxx*0.9f)*Mathf.Abs(dz)/dz), r) as GameObject;}
+							stone = Instantiate (obj,new Vector3 (i+Random.Range(0.1f*dxx,dxx*0.9f)*Mathf.Sign(dx), inty, j+Random.Range(0.1f*dxx,dxx*0.9f)*Mathf.Abs(dz)/dz), r) as GameObject;}
 
 							w = Random.Range (minscale, maxscale);
 							stone.transform.localScale = stone.transform.localScale * w;
@@ -370,12 +370,12 @@ void StandObject2 (int numline, GameObject obj, float minscale, float maxscale, 
 
 							inty = 2000;
 							r.eulerAngles = new Vector3 (obj.transform.eulerAngles.x,Random.Range(0,360),obj.transform.eulerAngles.z);
-							// Here dx == 0 picks the unsigned branch, yet dz can still be zero in
-							// the signed branch.
+							// Here dx == 0 picks the unsigned branch; a zero dz in the signed
+							// branch counts as positive.
 							if (dx == 0){
 							stone = Instantiate (obj,new Vector3 (i+Random.Range(0.1f*dxx,dxx*0.9f),inty, j+Random.Range(0.1f*dxx,dxx*0.9f)), r) as GameObject;}
 							else {
-							stone = Instantiate (obj,new Vector3 (i+Random.Range(0.1f*dxx,dxx*0.9f)*Mathf.Abs(dx)/dx, inty, j+Random.Range(0.1f*dxx,dxx*0.9f)*Mathf.Abs(dz)/dz), r) as GameObject;}
+							stone = Instantiate (obj,new Vector3 (i+Random.Range(0.1f*dxx,dxx*0.9f)*Mathf.Abs(dx)/dx, inty, j+Random.Range(0.1f*dxx,dxx*0.9f)*Mathf.Sign(dz)), r) as GameObject;}
 
 							w = Random.Range (minscale, maxscale);
 							stone.transform.localScale = stone.transform.localScale * w;

@@ -69,7 +69,7 @@ public class PlayInterface : MonoBehaviour
 		
 				
 			GameObject.Find (IcoName).guiTexture.transform.position = new Vector3 ((float)(1d - 2d * w / Screen.width),
-			                                                                    (float)(3d - (double)h / (double)Screen.height),
+			                                                                    (float)(1d - (double)h / (double)Screen.height),
 			                                                                    GameObject.Find (IcoName).guiTexture.transform.position.z);
 			                                                                                 
 		

@@ -290,9 +290,9 @@ public class btn_wnd : MonoBehaviour
 
     void authenticationSucceededEvent(string param)
     {
-        // After sign-in, requests all-time scores; the player's own score is expected back through
-        // the score event below.
-        PlayGameServices.loadScoresForLeaderboard(leaderboardID, GPGLeaderboardTimeScope.AllTime, false, false);
+        // After sign-in, requests the player's own all-time score, which comes back through the
+        // score event below.
+        PlayGameServices.loadCurrentPlayerLeaderboardScore(leaderboardID, GPGLeaderboardTimeScope.AllTime, false);
     }
 
     void loadCurrentPlayerLeaderboardScoreSucceededEvent(GPGScore score)

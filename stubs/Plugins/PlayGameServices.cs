@@ -51,8 +51,8 @@ namespace Prime31
 			if (!best.TryGetValue(leaderboardId, out var old) || score > old) best[leaderboardId] = score;
 		}
 
-		/// <summary>The player is the board's only entry: rank 1 once a score is kept, else 0.</summary>
-		public static void loadScoresForLeaderboard(string leaderboardId, GPGLeaderboardTimeScope timeScope, bool isSocial, bool personalWindow)
+		/// <summary>The player's own entry; the player is the board's only one: rank 1 once a score is kept, else 0.</summary>
+		public static void loadCurrentPlayerLeaderboardScore(string leaderboardId, GPGLeaderboardTimeScope timeScope, bool isSocial)
 		{
 			GPGManager.ScoreLoaded(new GPGScore { displayName = Player, rank = best.ContainsKey(leaderboardId) ? 1 : 0 });
 		}

@@ -55,6 +55,11 @@ public class OtherVersionsTests
 		Assert.DoesNotContain(first, p => p.Value < -150 && p.Key);
 		var added = Copies("Enemy", fish).Concat(Copies("decor", decor)).Where(o => !first.ContainsKey(o)).ToArray();
 		Assert.InRange(added.Length, 1, 22);
+		diver.transform.position = new Vector3(0, 0, 50);
+		Engine.Frame();
+		Engine.Frame();
+		Assert.Contains(Copies("decor", decor), o => o.transform.position.z > 100);
+		Assert.All(Copies("Enemy", fish).Concat(Copies("decor", decor)), o => Assert.False(float.IsNaN(o.transform.position.x + o.transform.position.z)));
 		Assert.Empty(Engine.Errors);
 	}
 
@@ -165,6 +170,10 @@ public class OtherVersionsTests
 		near.transform.position = new Vector3(0, 0, 150);
 		Engine.Run(0.2f);
 		Assert.Equal(150, near.transform.position.z);
+		var spawned = Tagged("Bream", "Enemy", 0, 0, -3);
+		Engine.Frame();
+		Assert.Equal(-2.8f, spawned.transform.position.z, 3);
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]

@@ -70,6 +70,11 @@ public class WorldTests
 		Assert.DoesNotContain(old, p => p.Value < -550 && p.Key);
 		Assert.Contains(Tagged("decor"), d => !old.ContainsKey(d) && d.transform.position.x > 540);
 		Assert.Equal("Okunp", Assert.Single(Tagged("enemy_par")).name);
+		diver.transform.position = new Vector3(0, -20, 150);
+		Engine.Frame();
+		Engine.Frame();
+		Assert.Contains(Tagged("decor"), d => d.transform.position.z > 540);
+		Assert.All(Tagged("Enemy").Concat(Tagged("decor")), o => Assert.False(float.IsNaN(o.transform.position.x + o.transform.position.z)));
 	}
 
 	[Fact]
