@@ -223,6 +223,7 @@ public class GameSpace4 : MonoBehaviour
 					}
 				}
 				z1 = z1 - dz;
+				z2 = z2 - dz;
 				if (dz > 0)
 				{
 					z1 = z2;
@@ -668,6 +669,9 @@ public class GameSpace4 : MonoBehaviour
 					t2x2 = t3x2;
 					t2z1 = t3z1;
 					t2z2 = t3z2;
+					float t3num = t1num;
+					t1num = t2num;
+					t2num = t3num;
 				}
 			}
 			if (t1x1 != 0) {

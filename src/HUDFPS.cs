@@ -55,9 +55,9 @@ public class HUDFPS : MonoBehaviour {
 			if (fps < 25) {
 				cnt++;
 			}
-			// Every 15 s, more than 10 slow intervals turns ads off, and fewer than 5 turns them
-			// on for players with no GOLD. Then the count restarts.
-			if (Time.time > 15*lev) {
+			// Every 15 s of the scene, more than 10 slow intervals turns ads off, and fewer than 5
+			// turns them on for players with no GOLD. Then the count restarts.
+			if (Time.timeSinceLevelLoad > 15*lev) {
 				if (Global.Ads == 1 && cnt > 10) {
 					Global.Ads = 0;
 					AdvertisementHandler.DisableAds();

@@ -167,7 +167,7 @@ public Animator an;
 	void FixedUpdate() 
 	{
 		
-		if (Input.GetKeyDown(KeyCode.Escape))
+		if (Input.GetKey(KeyCode.Escape))
 		{
 			Application.LoadLevel("menu");
 		}
@@ -197,17 +197,17 @@ public Animator an;
 		// below zero.
 		if (Global.TimeWater < Time.time - UpTimeWater) { print("you're dead"); }
 		// Fires in a 0.1 s window every 10 s of a dive; n starts at 1 on the surface and advances
-		// after each burst, so the first burst comes 10 s after submerging, the next at 20 s, and
+		// in each window, so the first burst comes 10 s after submerging, the next at 20 s, and
 		// so on.
 		if ((UpTimeWater - Global.TimeWater +  10 * n< Time.time)&&(UpTimeWater - Global.TimeWater +  10 * n + 0.1f > Time.time))
 		{	
-			// Bubbles are emitted only when more than 5 units below the water level; n still
-			// advances only here, so shallow dives skip the burst for that interval.
+			// Bubbles are emitted only when more than 5 units below the water level; n advances
+			// either way, so shallow dives skip the burst for that interval only.
 			if (diver.transform.position.y < Global.WaterLevel - 5) 
 			{
 				if(Global.Graphics > 0) { GameObject.Find("Sphere").particleSystem.Emit(3); }
-				n++;
 			}
+			n++;
 		}
 		
 		
@@ -814,7 +814,7 @@ public Animator an;
 			
 				GameObject.Find("death3").guiTexture.enabled = true;
 			
-				if(Global.SFX > 0) { snd_shoot.Play(5); }
+				if(Global.SFX == 0) { snd_shoot.Play(5); }
 			
 			} else if (delta2 < 1) 
 			{

@@ -26,7 +26,7 @@ bool isRunA;
 void Start () {
 diver = GameObject.Find("diver");
 CalcRadius();
-deltatime = 0.4f + 1/Random.Range(1,5);
+deltatime = 0.4f + 1f/Random.Range(1,5);
 startmovetime = deltatime*2f + Time.time;
 LastPosition = transform.position;
 }
@@ -42,7 +42,7 @@ void GetHeight(float x, float y,float z)
 	} 
 }
 void FixedUpdate () {
-deltatime = 0.4f + 1/Random.Range(1,5);
+deltatime = 0.4f + 1f/Random.Range(1,5);
 diver = GameObject.Find("diver");
 
 LastPosition = transform.position;

@@ -375,8 +375,8 @@ public class player2 : MonoBehaviour
         // A catch is only counted while a killed enemy is pending and it reaches the player.
         if (Global.KilledEnemy != string.Empty)
         {
-            // The double parent lookup throws if the collider has no grandparent.
-            if (other.gameObject.name == "arrow" || other.gameObject.transform.parent.gameObject.transform.parent.gameObject.name == Global.KilledEnemy)
+            // The double parent lookup is made only when the collider has a grandparent.
+            if (other.gameObject.name == "arrow" || (other.transform.parent != null && other.transform.parent.parent != null && other.gameObject.transform.parent.gameObject.transform.parent.gameObject.name == Global.KilledEnemy))
             {
                 Destroy (GameObject.Find(Global.KilledEnemy));
                 print("You've catch it");

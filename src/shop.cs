@@ -79,9 +79,9 @@ public class shop : MonoBehaviour {
 					Global.MONEY=Global.GOLD;
 				}
 				Global.Suit = 1;
-                // Only the non-English owned marker is shown here. Update enables the marker
-                // matching the current language on the next frame.
-                GameObject.Find("bru1").guiTexture.enabled = true;
+                // Only the non-English owned marker is shown here, outside English. Update enables
+                // the marker matching the current language on the next frame.
+                if (Global.LANGUAGE != 2) GameObject.Find("bru1").guiTexture.enabled = true;
 			}else{
 				if (Global.SFX == 0) wrong.Play ();
 			}

@@ -57,7 +57,7 @@ namespace UnityEngine
 			Input.pressed.Clear();
 			fingers.Clear();
 			Input.acceleration = Vector3.zero;
-			Time.time = 0;
+			Time.time = Time.levelLoaded = 0;
 			FrameTime = 0.02f;
 			Quitting = false;
 			Lines.Clear();
@@ -77,6 +77,7 @@ namespace UnityEngine
 		{
 			Unload();
 			Application.loadedLevelName = name;
+			Time.levelLoaded = Time.time;
 			Print("load " + name);
 			SceneLoader?.Invoke(name);
 		}

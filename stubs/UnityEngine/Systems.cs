@@ -10,6 +10,8 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float time { get; internal set; }
+		internal static float levelLoaded;
+		public static float timeSinceLevelLoad { get { return time - levelLoaded; } }
 		public static float deltaTime { get { return Engine.FrameTime; } }
 		public static float timeScale = 1;
 	}
