@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class CatchHand : MonoBehaviour
 {
-    public CatchHand()
-    {
-    }
-
     void Start()
     {
     }
@@ -48,7 +44,7 @@ public class CatchHand : MonoBehaviour
         rot = 0.0175f*cam.transform.eulerAngles.x;
         neck = Mathf.Sin(rot) * 0.6f;
 
-        arr.transform.eulerAngles = new Vector3(hand.transform.eulerAngles.x, hand.transform.eulerAngles.y, hand.transform.eulerAngles.z);
+        arr.transform.eulerAngles = hand.transform.eulerAngles;
         arr.transform.position = new Vector3(hand.transform.position.x + (float)dx, hand.transform.position.y - (float)neck, hand.transform.position.z + (float)dy);
     }
 }

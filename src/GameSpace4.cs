@@ -111,7 +111,6 @@ public class GameSpace4 : MonoBehaviour
 
 		// The tile named "Plane" is the centre tile. The other eight tiles are placed one width
 		// (300) away from it in every direction.
-		GameObject PlaneGame = GameObject.Find("Plane");
 		h = GameObject.Find("Plane").transform.position.y;
 		xp0 = GameObject.Find("Plane").transform.position.x;
 		zp0 = GameObject.Find("Plane").transform.position.z;
@@ -203,22 +202,18 @@ public class GameSpace4 : MonoBehaviour
 				Monster = GameObject.FindGameObjectsWithTag("decor");
 				for (int i = 0; i < Monster.Length; i++)
 				{
-					bool t22 = false;
-					if (!t22)
+					if (dx > 0)
 					{
-						if (dx > 0)
+						if (Monster[i].transform.position.x < x2 - 2 * x11)
 						{
-							if (Monster[i].transform.position.x < x2 - 2 * x11)
-							{
-								DestroyImmediate(Monster[i]);
-							}
-						} else if (dx < 0)
-						{
+							DestroyImmediate(Monster[i]);
+						}
+					} else if (dx < 0)
+					{
 
-							if (Monster[i].transform.position.x > x1 + 2 * x11)
-							{
-								DestroyImmediate(Monster[i]);
-							}
+						if (Monster[i].transform.position.x > x1 + 2 * x11)
+						{
+							DestroyImmediate(Monster[i]);
 						}
 					}
 				}
@@ -237,11 +232,9 @@ public class GameSpace4 : MonoBehaviour
 
 				if (dx > 0)
 				{
-					x2 = x2;
 					x1 = x2 - 2 * x11;
 				} else
 				{
-					x1 = x1;
 					x2 = x1 + 2 * x11;
 				}
 
@@ -256,9 +249,7 @@ public class GameSpace4 : MonoBehaviour
 				Monster = GameObject.FindGameObjectsWithTag("Enemy");
 				for (int i = 0; i < Monster.Length; i++)
 				{
-					bool t22 = false;
-
-					if (!t22 && dz > 0)
+					if (dz > 0)
 					{
 						if (Monster[i].transform.position.z < z2 - 2 * x11)
 						{
@@ -269,7 +260,7 @@ public class GameSpace4 : MonoBehaviour
 						}
 					} else
 					{
-						if (!t22 && dz < 0)
+						if (dz < 0)
 						{
 							if (Monster[i].transform.position.z > z1 + 2 * x11)
 							{
@@ -281,8 +272,7 @@ public class GameSpace4 : MonoBehaviour
 				Monster = GameObject.FindGameObjectsWithTag("decor");
 				for (int i = 0; i < Monster.Length; i++)
 				{
-					bool t22 = false;
-					if (!t22 && dz > 0)
+					if (dz > 0)
 					{
 						if (Monster[i].transform.position.z < z2 - 2 * x11)
 						{
@@ -290,7 +280,7 @@ public class GameSpace4 : MonoBehaviour
 						}
 					} else
 					{
-						if (!t22 && dz < 0)
+						if (dz < 0)
 						{
 							if (Monster[i].transform.position.z > z1 + 2 * x11)
 							{
@@ -554,8 +544,6 @@ public class GameSpace4 : MonoBehaviour
 	void GetHeight(float x, float z)
 	{
 		float TerrY = -1000;
-		float WaterY = -1000;
-		bool t22 = false;
 		Ray ray22 = new Ray(new Vector3(x, 500, z), Vector3.down);
 		RaycastHit hit22;
 		// The ray starts at y = 500 and only reaches 1000 units, so anything below y = -500 is
@@ -564,7 +552,6 @@ public class GameSpace4 : MonoBehaviour
 		{
 			if (TerrY < hit22.point.y)
 			{
-				WaterY = hit22.point.y;
 				TerrY = hit22.point.y;
 			}
 		}

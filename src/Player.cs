@@ -295,7 +295,7 @@ public Animator an;
 	}
 	
 	void GetHeight(float x, float z) {
-		Ray ray = new Ray(new Vector3(diver.transform.position.x, diver.transform.position.y, diver.transform.position.z), Vector3.down);
+		Ray ray = new Ray(diver.transform.position, Vector3.down);
 			RaycastHit hit;
 			// TerrY is updated only when the first hit below is ground2; otherwise the previous
 			// height is kept.
@@ -373,7 +373,7 @@ public Animator an;
 		
 		
 		
-		ARROW.transform.position = new Vector3(Cylinder.transform.position.x, Cylinder.transform.position.y, Cylinder.transform.position.z);
+		ARROW.transform.position = Cylinder.transform.position;
 		
 		Cylinder = GameObject.Find("harpoon1");
 	}

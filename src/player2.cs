@@ -42,11 +42,6 @@ public class player2 : MonoBehaviour
 
 	void  Start ()
 	{
-		string adUnitId = "YOUR_AD_UNIT_ID";
-
-		float delay=30f;
-		string testDevice = "test_device_code_here";
-
 		// A zero breath time means it was never set, so it falls back to 30 seconds.
 		if (Global.TimeWater == 0) 
 		{
@@ -182,7 +177,7 @@ public class player2 : MonoBehaviour
 		ugol=0.0175F*camera.transform.eulerAngles.x;	
 		// Camera pitch lowers the arrow by up to 0.6, so it follows where the camera is looking.
 		y0 = Mathf.Sin(ugol)*0.6f;
-		ARROW.transform.eulerAngles = new Vector3 (Cylinder.transform.eulerAngles.x, Cylinder.transform.eulerAngles.y, Cylinder.transform.eulerAngles.z);
+		ARROW.transform.eulerAngles = Cylinder.transform.eulerAngles;
 		
 		ARROW.transform.position = new Vector3 ( Cylinder.transform.position.x + (float) x0, Cylinder.transform.position.y - (float) y0 , Cylinder.transform.position.z + (float) z0);
 		
