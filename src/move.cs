@@ -113,23 +113,23 @@ MonsterRun();
 void DeepFind() {
 float distance = 20f;
 float x,z,deg;
-float minh = 0f;
-float mindeg = 1000f;
+float mindeg = 0f;
+float minh = 1000f;
 for (deg=0;deg<360f;deg+=30f)
 {
 x = Mathf.Sin(0.0175f*deg)*distance+transform.position.x;
 z = Mathf.Cos(0.0175f*deg)*distance+transform.position.z;
 GetHeight(x,transform.position.y,z);
-if (mindeg > TerrY)
+if (minh > TerrY)
 {
 if (TerrY < GameObject.Find("water_bottom").transform.position.y)
 {
-mindeg = TerrY;
-minh = deg;
+minh = TerrY;
+mindeg = deg;
 }
 }
 }
-transform.eulerAngles = new Vector3(0f,minh,0f);
+transform.eulerAngles = new Vector3(0f,mindeg,0f);
 }
 
 void IsPlayerNear()
@@ -211,8 +211,8 @@ void CalcRadius()
 {
 float x = transform.position.x;
 float x1 = diver.transform.position.x;
-float y = transform.position.z;
-float y1 = diver.transform.position.z;
-radius = Mathf.Sqrt((x-x1)*(x-x1) + (y-y1)*(y-y1));
+float z = transform.position.z;
+float z1 = diver.transform.position.z;
+radius = Mathf.Sqrt((x-x1)*(x-x1) + (z-z1)*(z-z1));
 }
 }
