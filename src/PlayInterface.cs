@@ -20,7 +20,7 @@ public class PlayInterface : MonoBehaviour
 		
 			// Icons are authored for an 800-pixel-wide screen, so 1600 gives 2.0. AlignIco needs
 			// Start to have run first.
-			scale = (double)Screen.width /  (double)defaultS; 
+			scale = (double)Screen.width /  defaultS; 
 		
 	
 			
@@ -69,7 +69,7 @@ public class PlayInterface : MonoBehaviour
 		
 				
 			GameObject.Find (IcoName).guiTexture.transform.position = new Vector3 ((float)(1d - 2d * w / Screen.width),
-			                                                                    (float)(1d - (double)h / (double)Screen.height),
+			                                                                    (float)(1d - (double)h / Screen.height),
 			                                                                    GameObject.Find (IcoName).guiTexture.transform.position.z);
 			                                                                                 
 		

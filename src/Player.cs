@@ -543,7 +543,7 @@ public Animator an;
 								// The nearer the touch to the left edge of the fire zone, the
 								// further the arrow is first offset sideways; at 421/1179 of the
 								// width across the offset is zero.
-								var yaw3 = Input.touches[i].position.x - Screen.width*269/1179;
+								var yaw3 = Input.touches[i].position.x - fire[0];
 								var max_lenght = Screen.width*421/1179;
 								
 								var yaw2 = (Mathf.Sin (zaw) * 1.2f)*(1.0f - yaw3/max_lenght);
